@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+// Plays the example as a player would, from an empty store and the game's first state, and keeps
+// what it prints.
+public class GameTest : IDisposable {
+	protected StringWriter output = new StringWriter();
+	protected string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+
+	public GameTest() {
+		PlayerPrefs.file = prefs;
+		GameObject.live.Clear();
+		Time.timeScale = 1;
+		AudioListener.volume = 1;
+		Application.hasQuit = false;
+		simpleButton.bPause = false;
+		simpleButton.bMute = true;
+		Main.ShowTime = 0;
+		Main.bRevMob = true;
+		Console.SetOut(output);
+	}
+
+	protected string Play(string platform, params string[] lines) {
+		Host.Start(platform);
+		foreach (string line in lines) {
+			Host.Do(line);
+		}
+		return output.ToString();
+	}
+
+	protected static T Get<T>(string name) where T : Component {
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	public void Dispose() {
+		File.Delete(prefs);
+	}
+}
