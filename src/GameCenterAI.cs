@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Both handlers have empty bodies, so calls through Main do nothing here.
+/// The leaderboard: Main's calls show the boards and report scores through Social.
 /// </summary>
 public class GameCenterAI : MonoBehaviour {
 
@@ -16,11 +16,17 @@ public class GameCenterAI : MonoBehaviour {
 	}
 	
 	public void onShowLeaderBoard(){
+		Social.ShowLeaderboardUI();
 	}
 	
 	/// <summary>
 	/// coinAI always passes 0 as id.
 	/// </summary>
 	public void onSubmitScore(int id, int score){
+		Social.ReportScore(score, id.ToString(), onScoreReported);
+	}
+	
+	void onScoreReported(bool success){
+		Debug.Log("score reported: " + success);
 	}
 }

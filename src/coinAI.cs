@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class coinAI : MonoBehaviour {
 
+	private bool bFirstClear;
+	
 	// Use this for initialization
 	void Start () {
 	
@@ -69,6 +71,7 @@ public class coinAI : MonoBehaviour {
 				currentLevel++;
 				PlayerPrefs.SetInt("aveLevel",currentLevel);
 				PlayerPrefs.Save();
+				bFirstClear = true;
 			}
 
 			// The gem was not collected, so its display is removed.
@@ -195,10 +198,9 @@ public class coinAI : MonoBehaviour {
 		tk2dTextMesh tM = (tk2dTextMesh) scoreObj.GetComponent("tk2dTextMesh");
 		int lastLevel = PlayerPrefs.GetInt("aveLevel");
 		Debug.Log(lastLevel);
-		// Score is banked only on the first clear, because the collision already raised aveLevel
-		// to currentLevel+1. For example, a first clear of level 4 leaves aveLevel 5, so 4 equals
-		// 5-1 and the score is added.
-		if(levelAI.currentLevel == lastLevel-1){
+		// Score is banked only on the first clear, the one whose collision raised aveLevel. A replay
+		// of level 4 with aveLevel 5 adds nothing.
+		if(bFirstClear){
 			Debug.Log("sendToGameCenter");
 			int g = PlayerPrefs.GetInt("score");
 			// int.Parse throws if the label text is not an integer.

@@ -422,6 +422,21 @@ namespace UnityEngine {
 		}
 	}
 
+	// Stand-in for the leaderboard service behind Social (Game Center, a sign-in service): not rebuilt.
+	// It keeps the best score of each board and prints the boards when shown.
+	public static class Social {
+		static SortedDictionary<string, long> boards = new SortedDictionary<string, long>();
+
+		public static void ReportScore(long score, string board, System.Action<bool> callback) {
+			boards[board] = System.Math.Max(score, boards.GetValueOrDefault(board));
+			callback(true);
+		}
+
+		public static void ShowLeaderboardUI() {
+			Debug.Log("leaderboard:" + string.Concat(boards.Select(b => " board " + b.Key + " best " + b.Value)));
+		}
+	}
+
 	public static class Physics {
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 	}

@@ -7,6 +7,7 @@ using UnityEngine;
 public class GameTest : IDisposable {
 	protected StringWriter output = new StringWriter();
 	protected string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+	protected static readonly string[] WinLevelOne = { "tap play", "tap btn1", "wait 1", "touch coins partMain", "wait 10", "tap menu" };
 
 	public GameTest() {
 		PlayerPrefs.file = prefs;
@@ -18,11 +19,16 @@ public class GameTest : IDisposable {
 		simpleButton.bMute = true;
 		Main.ShowTime = 0;
 		Main.bRevMob = true;
+		AppStore.sells = false;
 		Console.SetOut(output);
 	}
 
 	protected string Play(string platform, params string[] lines) {
 		Host.Start(platform);
+		return Do(lines);
+	}
+
+	protected string Do(params string[] lines) {
 		foreach (string line in lines) {
 			Host.Do(line);
 		}
