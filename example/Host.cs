@@ -135,10 +135,11 @@ public static class Host {
 		} else {
 			Obj("levelAI", null, 0, 0, "levelAI");
 			Obj("levelNum", null, -60, 60, "tk2dTextMesh");
-			Button("pause", null, 60, 60, "onPause", "simpleButton");
-			Button("restart", null, 60, 60, "onRestart", "simpleButton");
-			Button("menu", null, 60, 60, "onMenu", "simpleButton");
-			Button("sound", null, 60, 60, "onMute", "simpleButton", "tk2dSprite");
+			// The pause menu waits below the pause button, one step of 16.176 apart.
+			Button("pause", null, 60, -60, "onPause", "simpleButton");
+			Button("restart", null, 60, -76.176f, "onRestart", "simpleButton");
+			Button("menu", null, 60, -92.352f, "onMenu", "simpleButton");
+			Button("sound", null, 60, -108.528f, "onMute", "simpleButton", "tk2dSprite");
 			Obj("fon", null, 0, 0, "tk2dSprite");
 			MusicAI music = Obj("music", null, 0, 0, "AudioSource", "MusicAI").GetComponent<MusicAI>();
 			foreach (var clip in typeof(MusicAI).GetFields().Where(f => f.FieldType == typeof(AudioClip))) {

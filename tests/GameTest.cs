@@ -35,6 +35,19 @@ public class GameTest : IDisposable {
 		return output.ToString();
 	}
 
+	protected string PlayLevel(params string[] lines) {
+		Play(null, "tap play", "tap btn1");
+		return Do(lines);
+	}
+
+	protected static GameObject Find(string name) {
+		return GameObject.Find(name);
+	}
+
+	protected static Vector3 At(string name) {
+		return GameObject.Find(name).transform.position;
+	}
+
 	protected static T Get<T>(string name) where T : Component {
 		return GameObject.Find(name).GetComponent<T>();
 	}
