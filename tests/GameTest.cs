@@ -10,8 +10,7 @@ public class GameTest : IDisposable {
 	protected static readonly string[] WinLevelOne = { "tap play", "tap btn1", "wait 1", "touch coins partMain", "wait 10", "tap menu" };
 
 	public GameTest() {
-		PlayerPrefs.file = prefs;
-		GameObject.live.Clear();
+		Restart();
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
 		Application.hasQuit = false;
@@ -21,6 +20,12 @@ public class GameTest : IDisposable {
 		Main.bRevMob = true;
 		AppStore.sells = false;
 		Console.SetOut(output);
+	}
+
+	// As a new run of the program: the scene is gone and the store is read again from its file.
+	protected void Restart() {
+		PlayerPrefs.file = prefs;
+		GameObject.live.Clear();
 	}
 
 	protected string Play(string platform, params string[] lines) {

@@ -46,8 +46,7 @@ public class MapTests : GameTest {
 		Play(null, WinLevelOne);
 		Do("tap play");
 		Assert.Equal("egg2", Get<tk2dSprite>("btn2").spriteName);
-		PlayerPrefs.file = prefs;
-		GameObject.live.Clear();
+		Restart();
 		Play(null, "tap play");
 		Assert.Equal("egg2", Get<tk2dSprite>("btn2").spriteName);
 	}
