@@ -425,7 +425,7 @@ namespace UnityEngine {
 	// Stand-in for the leaderboard service behind Social (Game Center, a sign-in service): not rebuilt.
 	// It keeps the best score of each board and prints the boards when shown.
 	public static class Social {
-		static SortedDictionary<string, long> boards = new SortedDictionary<string, long>();
+		internal static SortedDictionary<string, long> boards = new SortedDictionary<string, long>();
 
 		public static void ReportScore(long score, string board, System.Action<bool> callback) {
 			boards[board] = System.Math.Max(score, boards.GetValueOrDefault(board));
@@ -481,7 +481,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// Records nothing but the push: there is no physics simulation.
+	// Prints the push and no more: there is no physics simulation.
 	public class Rigidbody : Component {
 		public bool isKinematic;
 

@@ -19,6 +19,7 @@ public class GameTest : IDisposable {
 		Main.ShowTime = 0;
 		Main.bRevMob = true;
 		AppStore.sells = false;
+		Social.boards.Clear();
 		Console.SetOut(output);
 	}
 

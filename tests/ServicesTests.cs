@@ -16,7 +16,7 @@ public class ServicesTests : GameTest {
 		Assert.InRange(banked, 103990, 104000);
 		Do(WinLevelOne);
 		Assert.Equal(banked, PlayerPrefs.GetInt("score"));
-		Assert.Matches("leaderboard: board 0 best " + banked + @"\b", Do("tap gc"));
+		Assert.EndsWith("leaderboard: board 0 best " + banked, Do("tap gc").Trim());
 	}
 
 	[Fact]
