@@ -4,7 +4,6 @@ public class PlatformAI : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	moveUp();	
 	if(UpAndDown){
 		if(UpOrRight){
 			moveUp();

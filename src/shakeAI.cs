@@ -20,8 +20,10 @@ public class shakeAI : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		// Captured when the component is added, so shaking centres on the position at that moment.
-		originalPos = camTransform.localPosition;
+		// Captured when the component is added, so shaking centres on the position at that moment;
+		// a shake added while an earlier one still runs keeps that one's rest point.
+		shakeAI first = (shakeAI)GetComponent("shakeAI");
+		originalPos = first != this ? first.originalPos : camTransform.localPosition;
 	}
 	
 	void Update(){

@@ -11,6 +11,7 @@ public class LevelTests : GameTest {
 	public void LevelStartsItsPrefabAndACountdownThatStallsWhilePaused() {
 		PlayLevel("wait 2");
 		Assert.NotNull(Find("level1(Clone)"));
+		Assert.Single(Find("platform").components.OfType<iTween>());
 		Assert.Equal("Level 1", Get<tk2dTextMesh>("levelNum").text);
 		Assert.Equal(new Vector3(0, -40, 0), Physics.gravity);
 		Assert.All(GameObject.FindGameObjectsWithTag("salut"), g => Assert.False(g.renderer.enabled));
