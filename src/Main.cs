@@ -50,11 +50,11 @@ public class Main : MonoBehaviour {
 	/// </summary>
 	public static void onRevMob(){
         Debug.Log("RevMob");
-		GameObject RevMobController = GameObject.Find("RevMob");
-		RevMobAI DragonAndroidAI = (RevMobAI)RevMobController.GetComponent("RevMobAI");
+		GameObject controller = GameObject.Find("RevMob");
+		RevMobAI revMobAI = (RevMobAI)controller.GetComponent("RevMobAI");
         try
         {
-            DragonAndroidAI.onShowFullScreen();
+            revMobAI.onShowFullScreen();
         }
         catch (System.Exception)
         { }
@@ -62,30 +62,30 @@ public class Main : MonoBehaviour {
 	
 	public static void onChartBoost(){
         Debug.Log("onChartBoost");
-		GameObject RevMobController = GameObject.Find("ChartBoost");
-		ChartBoostAI DragonAndroidAI = (ChartBoostAI)RevMobController.GetComponent("ChartBoostAI");
-		DragonAndroidAI.onShowFullScreen();
+		GameObject controller = GameObject.Find("ChartBoost");
+		ChartBoostAI chartBoostAI = (ChartBoostAI)controller.GetComponent("ChartBoostAI");
+		chartBoostAI.onShowFullScreen();
 	}
 	
 	public static void onLeaderBoard(){
         Debug.Log("onLeaderBoard");
-		GameObject RevMobController = GameObject.Find("GameCenter");
-		GameCenterAI DragonAndroidAI = (GameCenterAI)RevMobController.GetComponent("GameCenterAI");
-		DragonAndroidAI.onShowLeaderBoard();
+		GameObject controller = GameObject.Find("GameCenter");
+		GameCenterAI gameCenterAI = (GameCenterAI)controller.GetComponent("GameCenterAI");
+		gameCenterAI.onShowLeaderBoard();
 	}
 	
 	public static void postScoreToLeaderBoard(int id, int score){
-		GameObject RevMobController = GameObject.Find("GameCenter");
-		GameCenterAI DragonAndroidAI = (GameCenterAI)RevMobController.GetComponent("GameCenterAI");
-		DragonAndroidAI.onSubmitScore(id, score);
+		GameObject controller = GameObject.Find("GameCenter");
+		GameCenterAI gameCenterAI = (GameCenterAI)controller.GetComponent("GameCenterAI");
+		gameCenterAI.onSubmitScore(id, score);
 	}
 	
 	
 	public static void onShowAndroidChartBoost(){
         Debug.Log("onChartBoostAndroid");
-		GameObject RevMobController = GameObject.Find("ChartBoostAndroid");
-		ChartBoostAndroidAI DragonAndroidAI = (ChartBoostAndroidAI)RevMobController.GetComponent("ChartBoostAndroidAI");
-		DragonAndroidAI.onShowAndroidChartBoost();
+		GameObject controller = GameObject.Find("ChartBoostAndroid");
+		ChartBoostAndroidAI chartBoostAndroidAI = (ChartBoostAndroidAI)controller.GetComponent("ChartBoostAndroidAI");
+		chartBoostAndroidAI.onShowAndroidChartBoost();
 	}
 	
 	

@@ -22,36 +22,36 @@ public class adsBtn : MonoBehaviour {
 	/// </summary>
 	public void onRevMob(){
         Debug.Log("RevMob");
-		GameObject RevMobController = GameObject.Find("RevMob");
-		RevMobAI DragonAndroidAI = (RevMobAI)RevMobController.GetComponent("RevMobAI");
-		DragonAndroidAI.onShowFullScreen();
+		GameObject controller = GameObject.Find("RevMob");
+		RevMobAI revMobAI = (RevMobAI)controller.GetComponent("RevMobAI");
+		revMobAI.onShowFullScreen();
 	}
 	
 	public void onChartBoost(){
         Debug.Log("onChartBoost");
-		GameObject RevMobController = GameObject.Find("ChartBoost");
-		ChartBoostAI DragonAndroidAI = (ChartBoostAI)RevMobController.GetComponent("ChartBoostAI");
-		DragonAndroidAI.onShowFullScreen();
+		GameObject controller = GameObject.Find("ChartBoost");
+		ChartBoostAI chartBoostAI = (ChartBoostAI)controller.GetComponent("ChartBoostAI");
+		chartBoostAI.onShowFullScreen();
 	}
 	
 	void onLeaderBoard(){
         Debug.Log("onLeaderBoard");
-		GameObject RevMobController = GameObject.Find("GameCenter");
-		GameCenterAI DragonAndroidAI = (GameCenterAI)RevMobController.GetComponent("GameCenterAI");
-		DragonAndroidAI.onShowLeaderBoard();
+		GameObject controller = GameObject.Find("GameCenter");
+		GameCenterAI gameCenterAI = (GameCenterAI)controller.GetComponent("GameCenterAI");
+		gameCenterAI.onShowLeaderBoard();
 	}
 	
 	public void postScoreToLeaderBoard(int id, int score){
-		GameObject RevMobController = GameObject.Find("GameCenter");
-		GameCenterAI DragonAndroidAI = (GameCenterAI)RevMobController.GetComponent("GameCenterAI");
-		DragonAndroidAI.onSubmitScore(id, score);
+		GameObject controller = GameObject.Find("GameCenter");
+		GameCenterAI gameCenterAI = (GameCenterAI)controller.GetComponent("GameCenterAI");
+		gameCenterAI.onSubmitScore(id, score);
 	}
 	
 	public void onShowAndroidChartBoost(){
         Debug.Log("onChartBoostAndroid");
-		GameObject RevMobController = GameObject.Find("ChartBoostAndroid");
-		ChartBoostAndroidAI DragonAndroidAI = (ChartBoostAndroidAI)RevMobController.GetComponent("ChartBoostAndroidAI");
-		DragonAndroidAI.onShowAndroidChartBoost();
+		GameObject controller = GameObject.Find("ChartBoostAndroid");
+		ChartBoostAndroidAI chartBoostAndroidAI = (ChartBoostAndroidAI)controller.GetComponent("ChartBoostAndroidAI");
+		chartBoostAndroidAI.onShowAndroidChartBoost();
 	}
 	
 	/// <summary>
