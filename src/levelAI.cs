@@ -27,9 +27,6 @@ public class levelAI : MonoBehaviour {
 		scoreObj = GameObject.Find("scoreObj");
 		txt = (tk2dTextMesh)scoreObj.GetComponent("tk2dTextMesh");
 		
-		scoreObj = GameObject.Find("scoreObj");
-		txt = (tk2dTextMesh)scoreObj.GetComponent("tk2dTextMesh");
-		
 		// Score is static and carries over a restart, so it is reset here.
 		score = 4000;
 		
