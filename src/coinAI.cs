@@ -47,8 +47,8 @@ public class coinAI : MonoBehaviour {
 			GameObject btnPause = GameObject.Find("pause");
 			Destroy(btnPause);
 		
-			GameObject particle05 = GameObject.Find("Fire Particle System");
-			Destroy(particle05);
+			GameObject fireParticle = GameObject.Find("Fire Particle System");
+			Destroy(fireParticle);
 			
 			GameObject music = GameObject.Find("music");
 			MusicAI mus = (MusicAI)music.GetComponent("MusicAI");
@@ -66,10 +66,10 @@ public class coinAI : MonoBehaviour {
 			levelAI.bLevelComplete = true;
 			// Unlocks the next level only when the beaten level is the highest unlocked one. For
 			// example, aveLevel 5 and beating level 5 stores 6, while replays change nothing.
-			int currentLevel = PlayerPrefs.GetInt("aveLevel");
-			if(currentLevel == levelAI.currentLevel){
-				currentLevel++;
-				PlayerPrefs.SetInt("aveLevel",currentLevel);
+			int aveLevel = PlayerPrefs.GetInt("aveLevel");
+			if(aveLevel == levelAI.currentLevel){
+				aveLevel++;
+				PlayerPrefs.SetInt("aveLevel",aveLevel);
 				PlayerPrefs.Save();
 				bFirstClear = true;
 			}
@@ -87,8 +87,6 @@ public class coinAI : MonoBehaviour {
 			Destroy(rBody);
 			GameObject hero = GameObject.Find("hero");
 			gameObject.transform.parent = hero.transform;
-			Vector3 _sc = hero.transform.position;
-			_sc.x-=75;
     	}
 	}
 	
@@ -129,11 +127,11 @@ public class coinAI : MonoBehaviour {
 	}
 	
 	void	moveHero () {
-		GameObject HeroS = GameObject.Find("hero");
-		Vector3 f = HeroS.transform.position;
+		GameObject hero = GameObject.Find("hero");
+		Vector3 f = hero.transform.position;
 		// Hero walks 125 units left over 4 seconds.
 		f.x-=125;
-		iTween.MoveTo(HeroS,iTween.Hash("position", f, "time", 4, "easetype", "linear", "oncomplete", "onLevelComplete", "oncompletetarget", gameObject)); 
+		iTween.MoveTo(hero,iTween.Hash("position", f, "time", 4, "easetype", "linear", "oncomplete", "onLevelComplete", "oncompletetarget", gameObject)); 
 	}
 	
 	void onLevelComplete(){
@@ -165,18 +163,16 @@ public class coinAI : MonoBehaviour {
 			GameObject btnPause = GameObject.Find("pause");
 			Destroy(btnPause);
 		
-			GameObject particle05 = GameObject.Find("Fire Particle System");
-			Destroy(particle05);
+			GameObject fireParticle = GameObject.Find("Fire Particle System");
+			Destroy(fireParticle);
 		GameObject music = GameObject.Find("music");
 		MusicAI mus = (MusicAI)music.GetComponent("MusicAI");
 		mus.onPlayComplete();	
 		
 		// The gem flag for this level is only ever set to 1, so a later clear without the gem
 		// keeps an earlier 1.
-		int currentLevel = PlayerPrefs.GetInt("j"+levelAI.currentLevel);
 		if(levelAI.bJevel==true){
-			currentLevel = 1;
-			PlayerPrefs.SetInt("j"+levelAI.currentLevel,currentLevel);
+			PlayerPrefs.SetInt("j"+levelAI.currentLevel,1);
 		}
 		
 		GameObject podL = GameObject.Find("podl");
@@ -249,14 +245,13 @@ public class coinAI : MonoBehaviour {
 			tM.text = (levelAI.score+1000f).ToString();
 			tM.Commit();
 			
-			GameObject scoreObj2 = GameObject.Find("scoreObj");
 			GameObject jOb = GameObject.Find("jevejC");
 			iTween.ScaleTo(jOb, iTween.Hash("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.5f, "easetype", "linear", "oncomplete", "setScore", "oncompletetarget", gameObject)); 
 			// Delayed 0.5 s so shrinking starts after the scale-up ends.
 			iTween.ScaleTo(jOb, iTween.Hash("scale", new Vector3(1f,1f,1f), "time", 0.5f, "easetype", "linear", "delay", 0.5f)); 
 	
-			iTween.ScaleTo(scoreObj2, iTween.Hash("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.5f, "easetype", "linear")); 
-			iTween.ScaleTo(scoreObj2, iTween.Hash("scale", new Vector3(1f,1f,1f), "time", 0.5f, "easetype", "linear", "delay", 0.5f)); 
+			iTween.ScaleTo(scoreObj, iTween.Hash("scale", new Vector3(1.2f,1.2f,1.2f), "time", 0.5f, "easetype", "linear")); 
+			iTween.ScaleTo(scoreObj, iTween.Hash("scale", new Vector3(1f,1f,1f), "time", 0.5f, "easetype", "linear", "delay", 0.5f)); 
 	
 		}
 	}
